@@ -9,7 +9,7 @@ if [ ! -x /usr/sbin/mariadbd ]; then
 fi
 mariadb-admin ping >/dev/null 2>&1 || service mariadb start
 mariadb -e "CREATE USER IF NOT EXISTS enterprise@localhost IDENTIFIED BY 'enterprise'"
-for db in SQLServerDAL:003_SQLServerDAL PiPiBugNet:002_PiPiBugNetDAL; do
-    mariadb -e "DROP DATABASE IF EXISTS ${db%:*}; CREATE DATABASE ${db%:*} CHARACTER SET utf8mb4; GRANT ALL ON ${db%:*}.* TO enterprise@localhost"
-    mariadb --default-character-set=utf8mb4 "${db%:*}" < "${db#*:}/sql/User.sql"
+for db in SQLServerDAL PiPiBugNet; do
+    mariadb -e "DROP DATABASE IF EXISTS $db; CREATE DATABASE $db CHARACTER SET utf8mb4; GRANT ALL ON $db.* TO enterprise@localhost"
+    mariadb --default-character-set=utf8mb4 "$db" < "sql/$db/User.sql"
 done
