@@ -9,26 +9,25 @@ namespace BLL
         #region 添加用户
         public static bool AddUser(User user)
         {
-            bool m = false;
+            bool added = false;
             if (user.UserName.Length > 2)
             {
                 UserDAL.AddUser(user);
-                m = true;
+                added = true;
             }
             else
             {
-                m = false;
+                added = false;
             }
-            return m;
+            return added;
         }
         #endregion
 
         #region 登录验证
         public static User CheckUserLogin(string sName, string sPass)
         {
-            string crytstr = WebUtility.StrDESEncrypt.StrEncode(sPass, "KEY_HERE");
-            User m = UserDAL.CheckUserLogin(sName, crytstr);
-            return m;
+            string encryptedPass = WebUtility.StrDESEncrypt.StrEncode(sPass, "KEY_HERE");
+            return UserDAL.CheckUserLogin(sName, encryptedPass);
         }
         #endregion
 

@@ -55,8 +55,7 @@ namespace SQLServerDAL
 
 		public static DataSet GetRoleNameList()
 		{
-			DataSet dset=new DataSet();
-			dset=SqlHelper.ExecuteDataset(ConnStr,"Pr_UserGetUserRoleNameList",new object[0]);
+			DataSet dset=SqlHelper.ExecuteDataset(ConnStr,"Pr_UserGetUserRoleNameList",new object[0]);
 			if(dset.Tables[0].Rows.Count<1)
 			{
 				dset=null;

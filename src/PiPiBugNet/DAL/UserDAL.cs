@@ -20,11 +20,10 @@ namespace PiPiBugNet.DAL
 
         public static void AddUser(UserModels user)
         {
-            string connStr = ConnStr;
             string proc = "Pr_UserAddUser";
             // The values are passed by position, so their order must follow the procedure's
             // parameter order.
-            SqlHelper.ExecuteNonQuery(connStr, proc, user.UserName, user.PassWord, user.RealName, user.Dept, user.Headship, user.Email, user.RoleID);
+            SqlHelper.ExecuteNonQuery(ConnStr, proc, user.UserName, user.PassWord, user.RealName, user.Dept, user.Headship, user.Email, user.RoleID);
         }
         #endregion
 
@@ -33,9 +32,8 @@ namespace PiPiBugNet.DAL
         public static UserModels CheckUserLogin(string sName, string sPass)
         {
             UserModels user = new UserModels();
-            string connStr = ConnStr;
             string proc = "Pr_UserCheckUserLogin";
-            DataSet dataset = SqlHelper.ExecuteDataset(connStr, proc, sName, sPass);
+            DataSet dataset = SqlHelper.ExecuteDataset(ConnStr, proc, sName, sPass);
             if (dataset.Tables[0].Rows.Count > 0)
             {
                 user.ID = Convert.ToInt32(dataset.Tables[0].Rows[0]["UserID"]);
@@ -57,9 +55,8 @@ namespace PiPiBugNet.DAL
         public static int CheckExistUserName(string sName)
         {
             int count = 0;
-            string connStr = ConnStr;
             string proc = "Pr_UserIsExistUserName";
-            object obj = SqlHelper.ExecuteScalar(connStr, proc, sName);
+            object obj = SqlHelper.ExecuteScalar(ConnStr, proc, sName);
             // A null scalar is treated as a count of zero.
             if (obj != null)
             {
@@ -74,8 +71,8 @@ namespace PiPiBugNet.DAL
         public static string GetRealNameList()
         {
             System.Text.StringBuilder strBui = new System.Text.StringBuilder();
-            DataTable da = SqlHelper.ExecuteDataset(ConnStr, "Pr_UserGetRealNameList").Tables[0];
-            int i = da.Rows.Count;
+            DataTable table = SqlHelper.ExecuteDataset(ConnStr, "Pr_UserGetRealNameList").Tables[0];
+            int i = table.Rows.Count;
             // With no users the result is an empty string, not an object with an empty data list.
             if (i < 1) return "";
 
@@ -85,9 +82,9 @@ namespace PiPiBugNet.DAL
                 for (int j = 0; j < i; j++)
                 {
                     strBui.Append("{ name: '");
-                    strBui.Append(HttpUtility.JavaScriptStringEncode(da.Rows[j]["RealName"].ToString()));
+                    strBui.Append(HttpUtility.JavaScriptStringEncode(table.Rows[j]["RealName"].ToString()));
                     strBui.Append("', value: '");
-                    strBui.Append(HttpUtility.JavaScriptStringEncode(da.Rows[j]["UserID"].ToString()));
+                    strBui.Append(HttpUtility.JavaScriptStringEncode(table.Rows[j]["UserID"].ToString()));
                     // Only the last entry is written without a trailing comma, keeping the list
                     // well formed.
                     if (j == i - 1) { strBui.Append("' }"); } else { strBui.Append("' },"); }
@@ -105,10 +102,8 @@ namespace PiPiBugNet.DAL
 
         public static DataSet GetUserListOnPager(int iSta, int iEnd)
         {
-            DataSet ds = new DataSet();
-            string connStr = ConnStr;
             string proc = "Pr_UserGetUserListOnPager";
-            ds = SqlHelper.ExecuteDataset(connStr, proc, iSta, iEnd);
+            DataSet ds = SqlHelper.ExecuteDataset(ConnStr, proc, iSta, iEnd);
             // An empty page is returned as null rather than an empty DataSet, so callers must test
             // for null.
             if (ds.Tables[0].Rows.Count < 1)
